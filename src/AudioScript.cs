@@ -118,22 +118,25 @@ public class AudioScript : MonoBehaviour {
 				bgMusicAudioSource.Play();
 			else if(animation ==(int)AudioFiles.TROT_MUSIC)
 			{
-				// The trot, walk and run branches start nothing; they only test the source and the
-				// jump or stand flags.
+				// The trot, walk and run sounds start only when not already playing, and not during a
+				// jump or rear-up.
 				if(!trotClipSource.isPlaying && !StaticVariables.isHorseAnimatingJumporRearUp && !StaticVariables.isStandAnimRunning)
 				{
+					trotClipSource.Play();
 				}
 			}
 			else if(animation == (int)AudioFiles.WALK_MUSIC )
 			{
 				if(!walkSource.isPlaying && !StaticVariables.isHorseAnimatingJumporRearUp && !StaticVariables.isStandAnimRunning)
 				{
+					walkSource.Play();
 				}
 			}
 			else if(animation == (int)AudioFiles.RUN_MUSIC)
 			{
 				if(!runSource.isPlaying && !StaticVariables.isHorseAnimatingJumporRearUp && !StaticVariables.isStandAnimRunning)
 				{
+					runSource.Play();
 				}
 			}
 			else if(animation == (int)AudioFiles.SINGLE_WHEEN_MUSIC)

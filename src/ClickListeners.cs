@@ -273,6 +273,18 @@ public class ClickListeners : MonoBehaviour {
         {
             JumButtonClickListener(JumpButton);
         }
+
+        // Once the time challenge has started the Timer, its object shows the time left, and the ride
+        // fails when it runs out.
+        Timer mTimer = Timer.GetComponent<Timer>();
+        if (mTimer.isStarted && Gameover_bool == false) {
+            float timeLeft = GameplayTime - mTimer.GetElapsedSeconds();
+            if (timeLeft <= 0) {
+                timeLeft = 0;
+                GameOver(false);
+            }
+            Timer.GetComponent<TextMesh>().text = ToHoursMinutesSeconds(timeLeft);
+        }
         
         // At 120 health or below, the feed hint and the arrow to the cart show; the flag flips
         // them only on crossing the threshold.

@@ -39,6 +39,12 @@ public  class GameMenu : MonoBehaviour {
         show = true;
     }
 
+    void Update()
+    {
+        if (new Utils().isBackKeyPressed())
+            Open();
+    }
+
     void Awake()
     {
         // Centres a dialog scaled from a 960x540 layout; the x offset uses a fixed 200 while the

@@ -38,6 +38,10 @@ public class LevelObjScrClickListeners : MonoBehaviour {
     {
         Time.timeScale = 1.0f;
         this.gameObject.SetActive(false);
-        clickListener.EnableContols(); 
+        // A level with a time limit shows the time challenge, whose OK enables the controls.
+        if (gamecontroller.Get_TimeLimit() > 0)
+            clickListener.timeChallengeHelpScreen.SetActive(true);
+        else
+            clickListener.EnableContols(); 
     }
 }

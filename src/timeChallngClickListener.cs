@@ -6,10 +6,14 @@ public GameObject OkBtn;
 public TextMesh GamePlayTime;
 private ClickListeners clickListener;
 
+	void Awake ()
+	{
+		clickListener = (GameObject.FindGameObjectWithTag("Player")).GetComponent<ClickListeners>();
+	}
+
 	void Start () 
 	{
 		OkBtn.GetComponent<DialogButton>().TouchUp_Click_Event += OkBtnClickListener;
-		clickListener = (GameObject.FindGameObjectWithTag("Player")).GetComponent<ClickListeners>();
 		GamePlayTime.text = GameObject.FindGameObjectWithTag("GameController").GetComponent<GameController>().Get_TimeLimit()+" seconds";
 	}
 	
@@ -28,5 +32,6 @@ private ClickListeners clickListener;
 		Time.timeScale=1;
 		gameObject.SetActive(false);
 		clickListener.EnableContols();
+		GameObject.Find("Timer").GetComponent<Timer>().StartTimer();
 	}
 }
