@@ -86,9 +86,10 @@ public class PlayerJoyStick : MonoBehaviour {
         StaticVariables.isHorseMoving = offset.y > 0;
         if (offset.y <= 0)
             return false;
-        if (offset.magnitude < trotDistance) {
+        float distance = offset.magnitude;
+        if (distance < trotDistance) {
             Move(walkSpeed, "horse_walk", AudioFiles.WALK_MUSIC);
-        } else if (offset.magnitude < runDistance || IsTired) {
+        } else if (distance < runDistance || IsTired) {
             Move(trotSpeed, "horse_trot", AudioFiles.TROT_MUSIC);
         } else {
             Move(runSpeed, "horse_run", AudioFiles.RUN_MUSIC);

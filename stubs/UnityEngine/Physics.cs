@@ -117,13 +117,13 @@ namespace UnityEngine
 		internal static void Simulate()
 		{
 			List<BoxCollider> all = Colliders();
+			List<GameObject> bodies = all.ConvertAll(Body);
 			HashSet<(BoxCollider, BoxCollider)> now = new HashSet<(BoxCollider, BoxCollider)>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					BoxCollider a = all[i], b = all[j];
-					GameObject ba = Body(a), bb = Body(b);
-					if ((ba == null && bb == null) || ba == bb || !Overlap(a, b))
+					if ((bodies[i] == null && bodies[j] == null) || bodies[i] == bodies[j] || !Overlap(a, b))
 						continue;
 					if (!touching.Contains((b, a)))
 						now.Add((a, b));
