@@ -105,9 +105,8 @@ namespace UnityEngine
 			return null;
 		}
 
-		static bool Overlap(BoxCollider a, BoxCollider b)
+		static bool Overlap(Vector3 amin, Vector3 amax, Vector3 bmin, Vector3 bmax)
 		{
-			Vector3 amin = a.Min, amax = a.Max, bmin = b.Min, bmax = b.Max;
 			return amin.x < bmax.x && bmin.x < amax.x && amin.y < bmax.y && bmin.y < amax.y && amin.z < bmax.z && bmin.z < amax.z;
 		}
 
@@ -118,12 +117,13 @@ namespace UnityEngine
 		{
 			List<BoxCollider> all = Colliders();
 			List<GameObject> bodies = all.ConvertAll(Body);
+			List<Vector3> mins = all.ConvertAll(c => c.Min), maxs = all.ConvertAll(c => c.Max);
 			HashSet<(BoxCollider, BoxCollider)> now = new HashSet<(BoxCollider, BoxCollider)>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					BoxCollider a = all[i], b = all[j];
-					if ((bodies[i] == null && bodies[j] == null) || bodies[i] == bodies[j] || !Overlap(a, b))
+					if ((bodies[i] == null && bodies[j] == null) || bodies[i] == bodies[j] || !Overlap(mins[i], maxs[i], mins[j], maxs[j]))
 						continue;
 					if (!touching.Contains((b, a)))
 						now.Add((a, b));
