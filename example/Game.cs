@@ -95,7 +95,7 @@ public class Game
 		hold.phase = TouchPhase.Moved;
 	}
 
-	/// <summary>Press and release on a button, or on a GUI button by its label. The mouse lets go of a hold first.</summary>
+	/// <summary>Press and release on a button, or on a GUI button by its label, then one more frame so that what the release opened has started. The mouse lets go of a hold first.</summary>
 	void Click(string name)
 	{
 		if (GameObject.Find(name) == null && Host.GuiLabels.Contains(name))
@@ -113,6 +113,7 @@ public class Game
 		Step(null, null, touch);
 		touch.phase = TouchPhase.Ended;
 		Step(null, null, touch);
+		Step(null, null);
 	}
 
 	void Release()

@@ -81,6 +81,7 @@ public static class Scenes
 		}
 		GameObject cart = Solid("FoodCart", null, -15, 1, 40, 2, 2, 2, "HealthRefiller");
 		cart.AddComponent<HurdleLogic>();
+		cart.AddComponent<Renderer>().material.mainTexture = new Texture { name = "foodcart" };
 		GameObject gameController = Obj("GameController", null, 0, 0, 0);
 		gameController.tag = "GameController";
 		GameController controller = gameController.AddComponent<GameController>();

@@ -14,6 +14,7 @@ private bool isCollidedwithFence=false;
 			// Score never goes below zero; a score of 3 stays 3 instead of becoming -2.
 			if(StaticVariables.mScore>=5)
 			StaticVariables.mScore-=5;
+			GameObject.FindGameObjectWithTag("Player").GetComponent<ClickListeners>().UpdateScore();
 		}
 	}
 	

@@ -36,7 +36,6 @@ public class RideTests
 	public void TimeLimitShowsTheChallengeCountsDownAndFailsAtZero()
 	{
 		Game game = Play.Ride(level: 11);
-		game.Do("wait 0.02");
 		Assert.Equal("75 seconds", Play.Text("TimeChallengeText"));
 		Assert.False(Play.Shown("Controls"));
 		game.Do("click TimeOK", "wait 0.5");

@@ -33,6 +33,7 @@ public class ScoreTests
 		game.Do("hold Joystick 0 30", "wait 0.6");
 		Assert.Contains("sound crash", Play.Lines);
 		Assert.Equal(left, StaticVariables.mScore);
+		Assert.Contains("text ScoreText: " + left, Play.Lines);
 		Transform hurdle = Play.Get<Transform>("Hurdle1");
 		hurdle.eulerAngles = new Vector3(90, 0, 0);
 		game.Do("wait 2.2");
