@@ -71,8 +71,8 @@ public class AudioScript : MonoBehaviour {
 	void Awake()
 	{
 		
-		// Only the background music plays on awake and loops; every other source is one-shot and
-		// started by playMusic.
+		// Only the background music loops; every source, the music too, is started by playMusic, so
+		// the sound switch holds.
 		bgMusicAudioSource = getAudioSource(bgMusic,true,true,0.5f);
 		horseStandSource = getAudioSource(horseStandClip,false,false,0.2f);
 		snorSource = getAudioSource(SniffClip,false,false,0.3f);

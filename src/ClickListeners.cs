@@ -358,7 +358,6 @@ public class ClickListeners : MonoBehaviour {
     /// Pauses and hides controls right away, then waits before showing the result dialog.
     /// </summary>
     IEnumerator ShowDialog(bool IsLevelAccomplished,float delayInSeconds) {
-		AdMob.showInterstitial();
         Controls.SetActive(false);
         StaticVariables.game_Pause = true;
         // WaitForSeconds uses scaled time, so the delay would not finish if timeScale were 0.

@@ -32,7 +32,7 @@ public class CollisionScript : MonoBehaviour {
 	}
 
 	void OnCollisionExit(Collision collisionInfo) {
-		if(isColliding){
+		if(isColliding && collisionInfo.gameObject.tag == "Wall"){
 			isColliding=false;
 		}
 	}

@@ -47,9 +47,8 @@ public  class GameMenu : MonoBehaviour {
 
     void Awake()
     {
-        // Centres a dialog scaled from a 960x540 layout; the x offset uses a fixed 200 while the
-        // width is scaled.
-        windowRect = new Rect((Screen.width-200) / 2, (Screen.height - getY(150)) / 2, getX(200), getY(150));
+        // Centres a dialog scaled from a 960x540 layout.
+        windowRect = new Rect((Screen.width-getX(200)) / 2, (Screen.height - getY(150)) / 2, getX(200), getY(150));
     }
 
     /// <summary>

@@ -134,6 +134,11 @@ public class RideTests
 		Play.Player.position = new Vector3(10, 0, 190);
 		game.Do("hold Joystick 0 150", "wait 3");
 		Assert.InRange(Play.Player.position.z, 190, 199);
+		// Leaving the barrel as it reaches the wall still leaves it held back by the wall.
+		GameObject.Find("Barrel").transform.position = new Vector3(0, 1, 196.5f);
+		Play.Player.position = new Vector3(0, 0, 196.5f);
+		game.Do("wait 3");
+		Assert.InRange(Play.Player.position.z, 190, 199);
 	}
 
 	[Fact]

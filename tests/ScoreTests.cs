@@ -125,7 +125,7 @@ public class ScoreTests
 		game.Do("wait 100");
 		Assert.Equal(0, Play.Get<HealthBarScript>("HealthBar").CurrentHealth);
 		Assert.Equal(1, Play.Count("shown " + screen));
-		Assert.Equal(1, Play.Count("ad interstitial"));
+		Assert.Equal(0, Play.Count("ad interstitial"));
 		StaticVariables.mScore = 5;
 		game.Do("click " + retry);
 		Assert.Equal(2, Play.Count("scene Scene1"));
@@ -135,7 +135,7 @@ public class ScoreTests
 	}
 
 	[Fact]
-	public void EveryFourthGameOverShowsOneMoreAd()
+	public void OnlyEveryFourthGameOverShowsAnAd()
 	{
 		for (int ride = 1; ride <= 4; ride++)
 		{
@@ -143,7 +143,7 @@ public class ScoreTests
 			Play.Lines.Clear();
 			game.Do("click ObjectiveOK");
 			Play.Get<ClickListeners>("Player").GameOver(false);
-			Assert.Equal(ride == 4 ? 2 : 1, Play.Count("ad interstitial"));
+			Assert.Equal(ride == 4 ? 1 : 0, Play.Count("ad interstitial"));
 		}
 	}
 
