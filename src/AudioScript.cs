@@ -71,7 +71,8 @@ public class AudioScript : MonoBehaviour {
 	void Awake()
 	{
 		
-		// Only the background music loops; every source, the music too, is started by playMusic, so
+		// Only the background music loops. Each source is added after it would have woken, so its
+		// play-on-awake flag starts nothing: every source, the music too, is started by playMusic, so
 		// the sound switch holds.
 		bgMusicAudioSource = getAudioSource(bgMusic,true,true,0.5f);
 		horseStandSource = getAudioSource(horseStandClip,false,false,0.2f);
