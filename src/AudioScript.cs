@@ -40,9 +40,9 @@ public class AudioScript : MonoBehaviour {
 	
 	private AudioSource bgMusicAudioSource = null;
 	private AudioSource horseStandSource = null;
-	private AudioSource snorSource = null;
-	private AudioSource snorSource2 = null;
-	private AudioSource snorSource4 = null;
+	private AudioSource sniffSource = null;
+	private AudioSource kickGroundSource = null;
+	private AudioSource lookAroundSource = null;
 	private AudioSource eatingSource = null;
 	private AudioSource buttonClickSource = null;
 	private AudioSource trotClipSource=null;
@@ -76,9 +76,9 @@ public class AudioScript : MonoBehaviour {
 		// the sound switch holds.
 		bgMusicAudioSource = getAudioSource(bgMusic,true,true,0.5f);
 		horseStandSource = getAudioSource(horseStandClip,false,false,0.2f);
-		snorSource = getAudioSource(SniffClip,false,false,0.3f);
-		snorSource2 = getAudioSource(kickGroundClip,false,false,0.3f);
-		snorSource4 = getAudioSource(lookAroundClip,false,false,1f);
+		sniffSource = getAudioSource(SniffClip,false,false,0.3f);
+		kickGroundSource = getAudioSource(kickGroundClip,false,false,0.3f);
+		lookAroundSource = getAudioSource(lookAroundClip,false,false,1f);
 		eatingSource = getAudioSource(eatingClip,false,false,0.5f);
 		trotClipSource = getAudioSource(trotClip,false,false,0.1f);
 		walkSource = getAudioSource(walkClip,false,false,0.1f);
@@ -103,13 +103,13 @@ public class AudioScript : MonoBehaviour {
 			if(animation==(int)AudioFiles.STAND_MUSIC)
 				horseStandSource.Play();
 			else if(animation == (int)AudioFiles.EAT_MUSIC){
-				snorSource.Play();
+				sniffSource.Play();
 			}
 			else if(animation == 3){
-				snorSource2.Play();
+				kickGroundSource.Play();
 			}
 			else if(animation == 4){
-				snorSource4.Play();
+				lookAroundSource.Play();
 			}
 			else if(animation == 2)
 			{
