@@ -35,8 +35,7 @@ public class HealthBarScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         
-        // Full health is 240; IncreaseHealth clamps to the same literal, so both must change
-        // together.
+        // Full health is 240; IncreaseHealth clamps to it.
         TotalHealth = 240;
         CurrentHealth = TotalHealth;
         GreenBarObj_OriginalPos_x = GreenbarObj_transform.position.x;
@@ -95,7 +94,7 @@ public class HealthBarScript : MonoBehaviour {
         }
         else
         {
-            CurrentHealth = 240;
+            CurrentHealth = TotalHealth;
         }
         print("Health increased  " + CurrentHealth);
         UpdateHealth();

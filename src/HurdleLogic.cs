@@ -92,7 +92,7 @@ public class HurdleLogic : MonoBehaviour {
                 print("en 2");
                 isCollidedwithFence = true;
                 checkForHurdleReset = true;
-                mAudioScript.playMusic(9);
+                mAudioScript.playMusic((int)AudioFiles.GENERIC_COLLDIER_COLLIDE);
             }
     }
 

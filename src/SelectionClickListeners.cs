@@ -24,8 +24,7 @@ void Start () {
 		Horse3.GetComponent<DialogButton>().TouchUp_Click_Event += Horse3UpClickListener;
 		Horse4.GetComponent<DialogButton>().TouchDown_Click_Event += Horse4ClickListener;
 		Horse4.GetComponent<DialogButton>().TouchUp_Click_Event += Horse4UpClickListener;
-		// -1 is passed through as given; its meaning lives in AudioScript.
-		mAudioScript.playMusic (-1);
+		mAudioScript.playMusic ((int)AudioFiles.BACKGORUND_MUSIC);
 }
 
 void Horse1ClickListener (GameObject sender)
