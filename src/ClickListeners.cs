@@ -243,18 +243,12 @@ public class ClickListeners : MonoBehaviour {
 	
 
     /// <summary>
-    /// Returns whole minutes and seconds, e.g. 125 s gives "02:05"; the other locals are not used
-    /// in the result.
+    /// Returns whole minutes and seconds, e.g. 125 s gives "02:05".
     /// </summary>
-    private string ToHoursMinutesSeconds(float seconds) {
-        float milliseconds = seconds % 60;
-        float temp = milliseconds * 1000;
-        temp %= 100;
-        int cSeconds = (int)seconds/60;
-        int cMinutes = cSeconds / 60;
-        string il = " ";
-        il = ":";
-        return ToDualDigit(cSeconds) + ":" + ToDualDigit((int)(milliseconds));
+    private string ToMinutesSeconds(float seconds) {
+        float secondsOfMinute = seconds % 60;
+        int minutes = (int)seconds/60;
+        return ToDualDigit(minutes) + ":" + ToDualDigit((int)secondsOfMinute);
 
     }
 
@@ -283,7 +277,7 @@ public class ClickListeners : MonoBehaviour {
                 timeLeft = 0;
                 GameOver(false);
             }
-            Timer.GetComponent<TextMesh>().text = ToHoursMinutesSeconds(timeLeft);
+            Timer.GetComponent<TextMesh>().text = ToMinutesSeconds(timeLeft);
         }
         
         // At 120 health or below, the feed hint and the arrow to the cart show; the flag flips
