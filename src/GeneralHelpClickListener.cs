@@ -28,7 +28,6 @@ public class GeneralHelpClickListener : MonoBehaviour {
         // Pauses the game while help is visible; every closing path sets timeScale back to 1.
         Time.timeScale = 0;
        
-        int HighScore = PlayerPrefs.GetInt("HighScore");
         // Help_Stuffs needs at least 4 entries because index 3 is used directly.
         if (HelpDisplay_count == 0)
         {

@@ -15,9 +15,6 @@ GameObject btnClick;
 	// Use this for initialization
 	void Start () {
 	
-        // cLevel and sLock are read here; cLevel is not used afterward.
-        int cLevel = PlayerPrefs.GetInt("cad");
-
         if (StaticVariables.soundsEnabled)
         {
             audio.Play();
@@ -67,7 +64,6 @@ GameObject btnClick;
     void levelUpClickEvent(GameObject Sender)
     {
         print("LevelsUnlocked :: lvlSel  " + PlayerPrefs.GetInt("LevelsUnlocked"));
-        int mLocked = PlayerPrefs.GetInt("LevelsUnlocked");
         // Tagging on each button is the level index passed to GotoLevel.
         int mTag  = Sender.GetComponent<DialogButton>().Tagging;
         // Only an already unlocked level opens the "Selection" scene; otherwise the locked dialog

@@ -42,11 +42,9 @@ public class Utils
 	public static void makeMultiresObject(Transform obj)
 	{
 		float x = obj.localScale.x;
-		float y = obj.localScale.y;
 		
 		// Same aspect correction against a 960x640 reference; a 960x640 screen leaves x unchanged.
 		float newX = (x * 640f / 960f) * Screen.width / Screen.height;
-		float newY = (y * 960f / 640f) * Screen.width / Screen.height;
 		obj.localScale = new Vector3(newX, obj.localScale.y, obj.localScale.z);
 		
 		float newX1 = (obj.localPosition.x * 640f / 960f) * Screen.width / Screen.height;
