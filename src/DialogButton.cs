@@ -55,7 +55,7 @@ public class DialogButton : MonoBehaviour {
         // Rest scale; a press shrinks it by offsetX and offsetY, and release tweens back to this.
         px = transform.localScale.x;
         py = transform.localScale.y;
-        render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
+        render = gameObject.GetComponent<SpriteRenderer>();
     }
     public void SetActive(bool s) {
         // This flag gates input only; it does not change the GameObject's own active state.

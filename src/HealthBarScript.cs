@@ -29,7 +29,7 @@ public class HealthBarScript : MonoBehaviour {
     void Awake()
     {
         player_clickListener = GameObject.FindGameObjectWithTag("Player").GetComponent<ClickListeners>();
-        Greenbar_transform = gameObject.transform.GetChild(0).GetComponent<Transform>();
+        Greenbar_transform = gameObject.transform.GetChild(0);
         GreenbarObj_transform = gameObject.transform;
     }
 	// Use this for initialization

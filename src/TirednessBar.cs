@@ -27,9 +27,9 @@ public class TirednessBar : MonoBehaviour
 	
 	void Awake ()
 	{
-		player_clickListener = (GameObject.FindGameObjectWithTag("Player")).GetComponent<ClickListeners>();
-		Greenbar_transform = (transform.GetChild(0)).GetComponent<Transform >();
-		GreenbarObj_transform = transform.GetComponent<Transform >();
+		player_clickListener = GameObject.FindGameObjectWithTag("Player").GetComponent<ClickListeners>();
+		Greenbar_transform = transform.GetChild(0);
+		GreenbarObj_transform = transform;
 	}
 	
 	// Use this for initialization
@@ -66,7 +66,7 @@ public class TirednessBar : MonoBehaviour
 	float InvertValue(float TirednessValue)
 	{
 		float value = TotalHealth- TirednessValue;
-		return (value);
+		return value;
 	}
 	
 	void UpdateHealth()

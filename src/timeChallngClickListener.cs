@@ -8,7 +8,7 @@ private ClickListeners clickListener;
 
 	void Awake ()
 	{
-		clickListener = (GameObject.FindGameObjectWithTag("Player")).GetComponent<ClickListeners>();
+		clickListener = GameObject.FindGameObjectWithTag("Player").GetComponent<ClickListeners>();
 	}
 
 	void Start () 
