@@ -26,8 +26,8 @@ public class GravityScript : MonoBehaviour {
             if (hit.transform.tag == "Terrain")
             {
                 // Puts the object's y exactly on the hit point: origin y minus hit distance.
-                var distance = followPos.y - hit.distance;
-                transform.position = new Vector3(transform.position.x, distance, transform.position.z);
+                var groundY = followPos.y - hit.distance;
+                transform.position = new Vector3(transform.position.x, groundY, transform.position.z);
                 // Ground more than 0.5 below the cast origin lifts the object one unit after
                 // snapping.
                 if (hit.distance < range - 0.5)

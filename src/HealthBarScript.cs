@@ -6,7 +6,7 @@ public class HealthBarScript : MonoBehaviour {
     public float CurrentHealth { get; private set; }
     public float DecreaseRate = 0.3f;
 
-    float healthReduced;
+    float healthPercent;
     double BarLength;
     double Bar_StartLength = 0.005974398;
     double toIncrementSize;
@@ -105,9 +105,9 @@ public class HealthBarScript : MonoBehaviour {
     {
         // E.g. 120 of 240 is 50%: the bar's scale grows by half the span, and the object shifts
         // left by 25% of GreenbarObj_Length so the bar keeps its left edge.
-        healthReduced = (CurrentHealth / TotalHealth) * 100;
-        toIncrementSize = ((BarLength2 * healthReduced) / 100);
-        GreenBarObj_NewPos_x = ((GreenbarObj_Length * ((100 - healthReduced) * 0.5f)) / 100);
+        healthPercent = (CurrentHealth / TotalHealth) * 100;
+        toIncrementSize = ((BarLength2 * healthPercent) / 100);
+        GreenBarObj_NewPos_x = ((GreenbarObj_Length * ((100 - healthPercent) * 0.5f)) / 100);
 
 
         Bar_CurrentLength = Bar_StartLength + toIncrementSize;

@@ -9,7 +9,7 @@ public class TirednessBar : MonoBehaviour
 	public float TotalHealth = 32;
 	double Bar_StartLength = 0.005974398;
 	private float CurrentHealth;
-	private float healthReduced;
+	private float healthPercent;
 	private double BarLength;
 	private double BarLength2;
 	private double toIncrementSize;
@@ -73,11 +73,11 @@ public class TirednessBar : MonoBehaviour
 	{
 		// Percent remaining; with TotalHealth 32 and tiredness 8, CurrentHealth is 24 and this
 		// gives 75.
-		healthReduced = (CurrentHealth / TotalHealth) * 100;
-		toIncrementSize = (BarLength2 * healthReduced) / 100;
+		healthPercent = (CurrentHealth / TotalHealth) * 100;
+		toIncrementSize = (BarLength2 * healthPercent) / 100;
 		// Shifts the bar left by half its lost share so it shrinks from one side; at 75 percent it
 		// moves 12.5 percent of GreenbarObj_Length.
-		GreenBarObj_NewPos_x = (GreenbarObj_Length * ((100 - healthReduced)*0.5f))/100;
+		GreenBarObj_NewPos_x = (GreenbarObj_Length * ((100 - healthPercent)*0.5f))/100;
 		Bar_CurrentLength = Bar_StartLength + toIncrementSize;
 		Greenbar_transform.localScale = new Vector3((float)Bar_CurrentLength, Greenbar_transform.localScale.y, Greenbar_transform.localScale.z);
 		GreenbarObj_transform.position = new Vector3((float)(GreenBarObj_OriginalPos_x - GreenBarObj_NewPos_x), GreenbarObj_transform.position.y, GreenbarObj_transform.position.z);
