@@ -1,8 +1,5 @@
-using System;
 using UnityEngine;
 using System.Collections;
-using Object = UnityEngine.Object;
-using Random = UnityEngine.Random;
 
 /// <summary>
 /// Drives the player horse: input buttons, animation events, cameras, score, energy refill and game

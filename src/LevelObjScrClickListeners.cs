@@ -1,7 +1,4 @@
-using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
-using Random = UnityEngine.Random;
 
 public class LevelObjScrClickListeners : MonoBehaviour {
     public TextMesh scoreText;
