@@ -47,6 +47,8 @@ public class ClickListeners : MonoBehaviour {
     private GameController gameController;
     private float GameplayTime;
     private GameObject Timer;
+    private Timer mTimer;
+    private TextMesh timerText;
     private bool highScoreNotified_gp=false;
     // Use this for initialization
     void Start()
@@ -267,14 +269,13 @@ public class ClickListeners : MonoBehaviour {
 
         // Once the time challenge has started the Timer, its object shows the time left, and the ride
         // fails when it runs out.
-        Timer mTimer = Timer.GetComponent<Timer>();
         if (mTimer.isStarted && Gameover_bool == false) {
             float timeLeft = GameplayTime - mTimer.GetElapsedSeconds();
             if (timeLeft <= 0) {
                 timeLeft = 0;
                 GameOver(false);
             }
-            Timer.GetComponent<TextMesh>().text = ToMinutesSeconds(timeLeft);
+            timerText.text = ToMinutesSeconds(timeLeft);
         }
         
         // At 120 health or below, the feed hint and the arrow to the cart show; the flag flips
@@ -427,6 +428,8 @@ public class ClickListeners : MonoBehaviour {
         gameController = GameObject.FindGameObjectWithTag("GameController").GetComponent<GameController>();
         GameplayTime = gameController.Get_TimeLimit();
         this.Timer = GameObject.Find("Timer");
+        mTimer = this.Timer.GetComponent<Timer>();
+        timerText = this.Timer.GetComponent<TextMesh>();
     
 	}
 			
